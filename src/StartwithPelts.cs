@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Reflection;
+
+
+using BepInEx;
+using DiskCardGame;
+using HarmonyLib;
+using UnityEngine;
+
+namespace CustomStarter
+{
+    [BepInPlugin(pluginGuid, pluginName, pluginVersion)]
+    public class StartwithPelts : BaseUnityPlugin
+    {
+        public const string pluginGuid = "inscryption.CustomStarter";
+        public const string pluginName = "Custom Starter Decks";
+        public const string pluginVersion = "1.1.0";
+
+        public void Awake()
+        {
+            harmony.PatchAll();
+        }
+
+        private static Harmony harmony = new Harmony(pluginGuid);
+
+        [HarmonyPatch(typeof(AscensionSaveData), "NewRun")]
+        public class newrunpatcher
+        {
+            /// <summary>
+            /// Runs after NewRun has set up the run, so this deck replaces the default one.
+            /// </summary>
+            [HarmonyPostfix]
+            public static void NewRun_CustomStarter()
+            {
+                string execpath1 = Directory.GetCurrentDirectory();
+                
+                string path =  Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                
+                string deckpath = Path.Combine(execpath1, "StarterDeck.txt");
+                // CodeBase is a URI, so the directory name starts with a "file:" prefix and
+                // separator; dropping the first six characters leaves a plain path.
+                string deckpath2 = Path.Combine(path.Remove(0,6), "StarterDeck.txt");
+                string usedpath = null;
+                
+                if (File.Exists(deckpath2))
+                {
+                    usedpath = deckpath2;
+                }
+                else
+                {
+                    if (File.Exists(deckpath))
+                    {
+                        usedpath = deckpath;
+                    }
+                }
+                
+                // File.Exists returns false for null, so with neither file present the deck is
+                // left unchanged.
+                bool FileExists = File.Exists(usedpath);
+                if (FileExists)
+                {
+                    string[] deck = File.ReadAllLines(usedpath);
+                    // Exact, case-sensitive match on the first line only.
+                    if (deck[0].Equals("disable") || deck[0].Equals("disabled"))
+                    {
+                        return;
+                    }
+                    // Starts empty; each line adds one card in file order, and repeated names add
+                    // repeated copies.
+                    SaveManager.SaveFile.ascensionData.currentRun.playerDeck = new DeckInfo();
+                    List<string> DeckList = new List<string>(deck);
+
+                    foreach (string cardname in DeckList)
+                    {
+                        AddCard(cardname);
+                    }
+                }
+            }
+
+
+
+            internal static void AddCard(string cardname)
+            {
+                SaveManager.SaveFile.ascensionData.currentRun.playerDeck.AddCard(CardLoader.GetCardByName(cardname));
+            }
+        }
+    }
+}
