@@ -36,12 +36,11 @@ namespace CustomStarter
             {
                 string execpath1 = Directory.GetCurrentDirectory();
                 
-                string path =  Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                // CodeBase is a URI; its LocalPath is the plugin DLL's plain path on every system.
+                string path =  Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 
                 string deckpath = Path.Combine(execpath1, "StarterDeck.txt");
-                // CodeBase is a URI, so the directory name starts with a "file:" prefix and
-                // separator; dropping the first six characters leaves a plain path.
-                string deckpath2 = Path.Combine(path.Remove(0,6), "StarterDeck.txt");
+                string deckpath2 = Path.Combine(path, "StarterDeck.txt");
                 string usedpath = null;
                 
                 if (File.Exists(deckpath2))
