@@ -62,7 +62,7 @@ namespace CustomStarter
                 {
                     string[] deck = File.ReadAllLines(usedpath);
                     // Exact, case-sensitive match on the first line only.
-                    if (deck[0].Equals("disable") || deck[0].Equals("disabled"))
+                    if (deck.Length == 0 || deck[0].Equals("disable") || deck[0].Equals("disabled"))
                     {
                         return;
                     }

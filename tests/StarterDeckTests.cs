@@ -43,10 +43,12 @@ public class StarterDeckTests : IDisposable
     }
 
     [Fact]
-    public void DisabledOrNoFileKeepsGameDeck()
+    public void DisabledEmptyOrNoFileKeepsGameDeck()
     {
         Assert.Equal(new[] { "Stoat", "Bullfrog" }, NewRunDeck());
         File.WriteAllLines("StarterDeck.txt", new[] { "disabled", "Squirrel" });
+        Assert.Equal(new[] { "Stoat", "Bullfrog" }, NewRunDeck());
+        File.WriteAllText("StarterDeck.txt", "");
         Assert.Equal(new[] { "Stoat", "Bullfrog" }, NewRunDeck());
     }
 }
