@@ -57,8 +57,7 @@ namespace CustomStarter
                 
                 // File.Exists returns false for null, so with neither file present the deck is
                 // left unchanged.
-                bool FileExists = File.Exists(usedpath);
-                if (FileExists)
+                if (File.Exists(usedpath))
                 {
                     string[] deck = File.ReadAllLines(usedpath);
                     // Exact, case-sensitive match on the first line only.
